@@ -1,0 +1,11 @@
+using System;
+
+namespace CleanCodeLayer.LayerCommands
+{
+    public interface ILayerSelectorCommand
+    {
+        Func<ILayerSelector, object> GetProperty { get; set; }
+
+        void Execute(object parameter);
+    }
+}
