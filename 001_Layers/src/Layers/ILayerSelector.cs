@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace CleanCodeLayer
+{
+    public interface ILayerSelector
+    {
+        string SelectedLayer { get; }
+
+        IEnumerable<string> AllLayers { get; }
+    }
+}
