@@ -1,5 +1,4 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using CleanCodeLayer;
 using System;
 
 namespace CleanCodeLayer.LayerCommands
