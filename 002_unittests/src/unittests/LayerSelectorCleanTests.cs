@@ -33,8 +33,8 @@ namespace CleanCodeLayerTests
         [Test]
         public void Instantiate()
         {
-            var providerDecorator = new InMemoryLayerProvider();
-            var sut = new LayerSelectorClean(providerDecorator, _mockCommand.Object);
+            var inMemoryProvider = new InMemoryLayerProvider();
+            var sut = new LayerSelectorClean(inMemoryProvider, _mockCommand.Object);
             Assert.IsNotNull(sut);
         }
 
@@ -42,8 +42,8 @@ namespace CleanCodeLayerTests
         public void Calls_ILayerProvider_GetLayers()
         {
             var mockProvider = new Mock<ILayerProvider>();
-            var ShimLayerSelectorClean = new ShimLayerSelectorClean(mockProvider.Object, _mockCommand.Object);
-            ShimLayerSelectorClean.CallLoad();
+            var layerSelector = new ShimLayerSelectorClean(mockProvider.Object, _mockCommand.Object);
+            layerSelector.CallLoad();
             mockProvider.Verify(x => x.GetLayers(), Times.Once);
         }
 
@@ -72,9 +72,9 @@ namespace CleanCodeLayerTests
         {
             var expected = 4;
             var inMemoryProvider = new InMemoryLayerProvider();
-            var ShimLayerSelectorClean = new ShimLayerSelectorClean(inMemoryProvider, _mockCommand.Object);
-            ShimLayerSelectorClean.CallLoad();
-            var sut = ShimLayerSelectorClean.LayersAccessor;
+            var layerSelector = new ShimLayerSelectorClean(inMemoryProvider, _mockCommand.Object);
+            layerSelector.CallLoad();
+            var sut = layerSelector.LayersAccessor;
             Assert.That(sut.Items.Count, Is.EqualTo(expected));
             Assert.That(sut.Items[0], Is.EqualTo("C-ALGN-ROAD-BRNG"));
         }
